@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty persistent singleton.
+/// </summary>
+public class AchievementManager : CustomUnitySingletonPersistent<AchievementManager>
+{
+}
