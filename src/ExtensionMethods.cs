@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using System.Collections.Generic;
+using System.Linq;
 
 public static class ExtensionMethods
 {
@@ -13,14 +13,10 @@ public static class ExtensionMethods
 		if(forward)
 			gameObject.SetActive(true);
 
-		List<UITweener> tweens = new List<UITweener>();
-		foreach(UITweener tween in includeChildren ? gameObject.GetComponentsInChildren<UITweener>() : gameObject.GetComponents<UITweener>())
-		{
-			if(tweenGroup == -1 || tween.tweenGroup == tweenGroup)
-				tweens.Add(tween);
-		}
+		UITweener[] tweens = (includeChildren ? gameObject.GetComponentsInChildren<UITweener>() : gameObject.GetComponents<UITweener>())
+			.Where(tween => tweenGroup == -1 || tween.tweenGroup == tweenGroup).ToArray();
 
-		int running = tweens.Count;
+		int running = tweens.Length;
 		if(running == 0 && onFinished != null)
 			onFinished(gameObject);
 

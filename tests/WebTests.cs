@@ -42,7 +42,7 @@ public class WebTests : SceneTest
 	{
 		ButtonGotoUrl button = Add(null, "Link", typeof(ButtonGotoUrl)).GetComponent<ButtonGotoUrl>();
 		button.url = @"http://a/?q='x'\";
-		foreach(RuntimePlatform platform in new[] { RuntimePlatform.WindowsWebPlayer, RuntimePlatform.WebGLPlayer, RuntimePlatform.Android })
+		foreach(RuntimePlatform platform in new[] { RuntimePlatform.WindowsWebPlayer, RuntimePlatform.WebGLPlayer, RuntimePlatform.WindowsPlayer })
 		{
 			Application.platform = platform;
 			button.gameObject.SendMessage("OnClick");

@@ -21,7 +21,7 @@ public static class ParkingScene
 			string now = string.Format("spot {0}, checkpoint message {1}, countdown '{2}', state {3}",
 				hud.currentLevel.currentSpot.name, hud.checkPointMessage.activeSelf ? "shown" : "hidden", hud.parkingLabel.text, hud.currentState);
 			if(now != shown)
-				Console.WriteLine("{0,5:F2}s, car at {1}: {2}", Time.time, car.position, shown = now);
+				Console.WriteLine("{0,5:F2}s, car at z {1}: {2}", Time.time, car.position.z, shown = now);
 		}
 	}
 

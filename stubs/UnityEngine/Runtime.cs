@@ -11,7 +11,7 @@ namespace UnityEngine
 		public static int frameCount;
 	}
 
-	public enum RuntimePlatform { WindowsPlayer, OSXWebPlayer, WindowsWebPlayer, WebGLPlayer, Android }
+	public enum RuntimePlatform { WindowsPlayer, OSXWebPlayer, WindowsWebPlayer, WebGLPlayer }
 
 	public static class Application
 	{
@@ -45,7 +45,7 @@ namespace UnityEngine
 		public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode) { Debug.Log("SetCursor: " + texture?.name); }
 	}
 
-	public enum CursorMode { Auto, ForceSoftware }
+	public enum CursorMode { Auto }
 
 	public class Texture2D : Object { }
 
