@@ -51,14 +51,14 @@ public class UserInterface : CustomUnitySingleton<UserInterface>
 
 	public void changeScreen(ScreenName screen, GameObject firstPanel = null, Action endAction = null)
 	{
-		// Touch input is always turned off here. If a transition is already running, the request
-		// is dropped and touch is only turned back on when that transition's callback runs.
+		// If a transition is already running, the request is dropped and leaves touch input and
+		// the first panel as they are.
 		CustomUnitySingletonPersistent<AnalyticsManager>.Instance.changeScreen("_subscreen_"+screen);
-        screenFirstPanel = firstPanel;
 		
-		setTouchInput(false);
 		if(!transitionActive)
 		{
+			screenFirstPanel = firstPanel;
+			setTouchInput(false);
 			transitionActive = true;
 			// The screen swap happens inside the transition callback, so the old screen stays
 			// visible until the animation reaches its midpoint.

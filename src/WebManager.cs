@@ -62,15 +62,15 @@ public class WebManager : CustomUnitySingletonPersistent<WebManager>
 		// the zone name still appended.
 		if(gameZone == "thumb1")
 		{
-            UtilParking.OpenURL(thumb1Url+"?utm_campaign="+gameName+"&utm_source=' + window.location.hostname.replace('www','') + '&utm_medium=game_referral&utm_content="+utmMedium+"|"+gameZone, string.Empty);
+            UtilParking.OpenURL(thumb1Url+"?utm_campaign="+gameName+"&utm_source=", "&utm_medium=game_referral&utm_content="+utmMedium+"|"+gameZone);
 		}
 		else if(gameZone == "thumb2")
 		{
-            UtilParking.OpenURL(thumb2Url+"?utm_campaign="+gameName+"&utm_source=' + window.location.hostname.replace('www','') + '&utm_medium=game_referral&utm_content="+utmMedium+"|"+gameZone, string.Empty);
+            UtilParking.OpenURL(thumb2Url+"?utm_campaign="+gameName+"&utm_source=", "&utm_medium=game_referral&utm_content="+utmMedium+"|"+gameZone);
 		}
 		else 
 		{
-            UtilParking.OpenURL(moreGamesUrl+"?utm_campaign="+gameName+"&utm_source=' + window.location.hostname.replace('www','') + '&utm_medium=game_referral&utm_content="+utmMedium+"|"+gameZone, string.Empty);
+            UtilParking.OpenURL(moreGamesUrl+"?utm_campaign="+gameName+"&utm_source=", "&utm_medium=game_referral&utm_content="+utmMedium+"|"+gameZone);
 		}
 		
 	}

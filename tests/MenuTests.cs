@@ -54,8 +54,14 @@ public class MenuTests : SceneTest
 		Assert.True(ui.screenObjects[0].activeSelf && ui.audioListener.enabled && touch.GetComponent<UICamera>().enabled);
 		Assert.False(ui.screenObjects[1].activeSelf);
 		Assert.True(ui.isPanelActive(menu));
+		ui.changeScreen(ScreenName.garage, options);
+		Assert.True(touch.GetComponent<UICamera>().enabled);
 		Frames(4);
 		Assert.False(ui.transitionActive || transition.activeSelf);
+		Assert.True(ui.screenObjects[0].activeSelf);
+		ui.setBasePanel(menu);
+		Frames(2);
+		Assert.True(ui.isPanelActive(menu));
 		Assert.Contains("Analytics screen: _subscreen_titleScreen", log.ToString());
 		Assert.Contains("Store: rating prompt", log.ToString());
 	}

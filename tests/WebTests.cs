@@ -4,7 +4,7 @@ using Xunit;
 
 public class WebTests : SceneTest
 {
-	private const string Tracking = "&utm_source=' + window.location.hostname.replace('www','') + '&utm_medium=game_referral&utm_content=";
+	private const string Tracking = "&utm_source=' + window.location.hostname.replace('www','') +'&utm_medium=game_referral&utm_content=";
 	private readonly WebManager web;
 
 	public WebTests()
@@ -21,6 +21,7 @@ public class WebTests : SceneTest
 	[Fact]
 	public void MoreGamesLinksCarryTheZoneAndCobrand()
 	{
+		Application.platform = RuntimePlatform.WindowsWebPlayer;
 		web.moreGamesClick("thumb1");
 		web.moreGamesClick("thumb2");
 		web.moreGamesClick("pause");
@@ -29,12 +30,12 @@ public class WebTests : SceneTest
 		web.moreGamesClick("logo");
 		web.cobrandClick();
 		Assert.Equal(new[] {
-			"Open Url: http://one/?utm_campaign=Parking" + Tracking + "cobrand|thumb1",
-			"Open Url: http://two/?utm_campaign=Parking" + Tracking + "cobrand|thumb2",
-			"Open Url: http://more/?utm_campaign=Parking" + Tracking + "cobrand|pause",
-			"Open Url: http://www.y8.com/",
-			"Open Url: http://more/?utm_campaign=Parking" + Tracking + "simple|logo",
-			"Open Url: " }, Lines());
+			"ExternalEval: window.location='http://one/?utm_campaign=Parking" + Tracking + "cobrand|thumb1';",
+			"ExternalEval: window.location='http://two/?utm_campaign=Parking" + Tracking + "cobrand|thumb2';",
+			"ExternalEval: window.location='http://more/?utm_campaign=Parking" + Tracking + "cobrand|pause';",
+			"ExternalEval: window.location='http://www.y8.com/' + window.location.hostname.replace('www','') +'';",
+			"ExternalEval: window.location='http://more/?utm_campaign=Parking" + Tracking + "simple|logo';",
+			"ExternalEval: window.location='' + window.location.hostname.replace('www','') +'';" }, Lines().Where(l => l.StartsWith("ExternalEval")));
 	}
 
 	[Fact]
@@ -94,7 +95,7 @@ public class WebTests : SceneTest
 		GameManager.Instance.gameType = GameManager.GameType.Web;
 		button.gameObject.SendMessage("OnClick");
 		Assert.Equal(new[] { "garage", "Analytics event: ClickMoreGamesButton / ClickMoreGamesButton_Web_garage / garage 2 / 1",
-			"Open Url: http://more/?utm_campaign=Parking" + Tracking + "cobrand|garage" }, Lines());
+			"Open Url: http://more/?utm_campaign=Parking&utm_source=" }, Lines());
 
 		GameManager.Instance.gameType = GameManager.GameType.Mobile;
 		GlobalAdManager.Instance.moreGamesAvailable = true;
