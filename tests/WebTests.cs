@@ -93,10 +93,13 @@ public class WebTests : SceneTest
 		button.zone = MoreGamesButton.mZones.garage;
 		button.index = 2;
 		GameManager.Instance.gameType = GameManager.GameType.Web;
+		Application.platform = RuntimePlatform.WebGLPlayer;
 		button.gameObject.SendMessage("OnClick");
 		Assert.Equal(new[] { "garage", "Analytics event: ClickMoreGamesButton / ClickMoreGamesButton_Web_garage / garage 2 / 1",
-			"Open Url: http://more/?utm_campaign=Parking&utm_source=" }, Lines());
+			"Open Url: http://more/?utm_campaign=Parking&utm_source=",
+			"ExternalCall: OpenURL(http://more/?utm_campaign=Parking&utm_source=, &utm_medium=game_referral&utm_content=cobrand|garage)" }, Lines());
 
+		Application.platform = RuntimePlatform.WindowsPlayer;
 		GameManager.Instance.gameType = GameManager.GameType.Mobile;
 		GlobalAdManager.Instance.moreGamesAvailable = true;
 		button.gameObject.SendMessage("OnClick");
