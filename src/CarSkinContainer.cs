@@ -9,10 +9,10 @@ public class CarSkinContainer : MonoBehaviour
 	void Awake()
 	{
 		// currentCar must be a valid index into cars, or this throws before any skin is activated.
-		currentSkin = cars[CustomUnitySingletonPersistent<DataManager>.Instance.currentCar];
+		currentSkin = cars[DataManager.Instance.currentCar];
 		for(int i=0; i<cars.Length; i++)
 		{
-			if(i == CustomUnitySingletonPersistent<DataManager>.Instance.currentCar) cars[i].gameObject.SetActive(true);
+			if(i == DataManager.Instance.currentCar) cars[i].gameObject.SetActive(true);
 			else cars[i].gameObject.SetActive(false);
 		}
 	}

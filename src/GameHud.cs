@@ -30,7 +30,7 @@ public class GameHud : CustomUnitySingleton<GameHud>
 
 	void Start()
 	{
-		LevelContainer.Instance.setActiveLevel(CustomUnitySingletonPersistent<DataManager>.Instance.currentLevelNormal);
+		LevelContainer.Instance.setActiveLevel(DataManager.Instance.currentLevelNormal);
 		LevelContainer.Instance.setActiveMap(currentLevel.mapObject);
 		currentLevel.initialize();
 		currentState = ParkingState.Game;

@@ -9,7 +9,7 @@ public class LevelContainer : CustomUnitySingleton<LevelContainer>
 	public LevelClass currentLevel
 	{
 		// Indexed by the saved level, so levelArray order must match DataManager level numbering.
-		get { return levelArray[CustomUnitySingletonPersistent<DataManager>.Instance.currentLevelNormal]; }
+		get { return levelArray[DataManager.Instance.currentLevelNormal]; }
 	}
 	
 

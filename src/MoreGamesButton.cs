@@ -20,7 +20,7 @@ public class MoreGamesButton : MonoBehaviour
 		// On the tutorial screen, the button is hidden for the listed cobrands.
 		if(zone == mZones.tutorial)
 		{
-			if(CustomUnitySingletonPersistent<WebManager>.Instance.cobrand == WebManager.Cobrands.y8 || CustomUnitySingletonPersistent<WebManager>.Instance.cobrand == WebManager.Cobrands.fog || CustomUnitySingletonPersistent<WebManager>.Instance.cobrand == WebManager.Cobrands.myPlayYard || CustomUnitySingletonPersistent<WebManager>.Instance.cobrand == WebManager.Cobrands.kibaGames)
+			if(WebManager.Instance.cobrand == WebManager.Cobrands.y8 || WebManager.Instance.cobrand == WebManager.Cobrands.fog || WebManager.Instance.cobrand == WebManager.Cobrands.myPlayYard || WebManager.Instance.cobrand == WebManager.Cobrands.kibaGames)
 			{
 					gameObject.SetActive(false);
 			}
@@ -38,7 +38,7 @@ public class MoreGamesButton : MonoBehaviour
 
 
 		//ANALYTICS
-		if(CustomUnitySingletonPersistent<GameManager>.Instance.gameType == GameManager.GameType.Web)
+		if(GameManager.Instance.gameType == GameManager.GameType.Web)
 		{
 			platformString = "Web";
 		}
@@ -51,18 +51,18 @@ public class MoreGamesButton : MonoBehaviour
 
 		// The event label combines the platform and zone, for example
 		// "ClickMoreGamesButton_Web_garage", and the value adds the button index.
-		CustomUnitySingletonPersistent<AnalyticsManager>.Instance.SendEventHit("ClickMoreGamesButton", "ClickMoreGamesButton_"+platformString+"_"+zones[(int)zone], zones[(int)zone]+" "+index, 1);
+		AnalyticsManager.Instance.SendEventHit("ClickMoreGamesButton", "ClickMoreGamesButton_"+platformString+"_"+zones[(int)zone], zones[(int)zone]+" "+index, 1);
 
-		if(CustomUnitySingletonPersistent<GameManager>.Instance.gameType == GameManager.GameType.Web)
+		if(GameManager.Instance.gameType == GameManager.GameType.Web)
 		{
-			CustomUnitySingletonPersistent<WebManager>.Instance.moreGamesClick(zones[(int)zone]);
+			WebManager.Instance.moreGamesClick(zones[(int)zone]);
 		}
 		else
 		{
             // An ad network's more-games page takes priority; the store URLs are only a fallback.
-            if (CustomUnitySingletonPersistent<GlobalAdManager>.Instance.hasMoreGames())
+            if (GlobalAdManager.Instance.hasMoreGames())
             {
-                CustomUnitySingletonPersistent<GlobalAdManager>.Instance.showMoreGames(null);
+                GlobalAdManager.Instance.showMoreGames(null);
             }
             else
             {

@@ -22,11 +22,11 @@ public class PlayerCar : MonoBehaviour
 
 	void OnEnable()
 	{
-		currentSkin = cars[CustomUnitySingletonPersistent<DataManager>.Instance.currentCar];
+		currentSkin = cars[DataManager.Instance.currentCar];
 
 		for(int i=0; i<cars.Length; i++)
 		{
-			cars[i].gameObject.SetActive(i == CustomUnitySingletonPersistent<DataManager>.Instance.currentCar);
+			cars[i].gameObject.SetActive(i == DataManager.Instance.currentCar);
 		}
 
 		axels = axels ?? GetComponent<Axles>();

@@ -53,7 +53,7 @@ public class UserInterface : CustomUnitySingleton<UserInterface>
 	{
 		// If a transition is already running, the request is dropped and leaves touch input and
 		// the first panel as they are.
-		CustomUnitySingletonPersistent<AnalyticsManager>.Instance.changeScreen("_subscreen_"+screen);
+		AnalyticsManager.Instance.changeScreen("_subscreen_"+screen);
 		
 		if(!transitionActive)
 		{
@@ -162,7 +162,7 @@ public class UserInterface : CustomUnitySingleton<UserInterface>
 	{
 		transitionActive = false;
 		//check if it needs to rate after the transition is over
-		CustomUnitySingletonPersistent<MobileManager>.Instance.rateThisApp();
+		MobileManager.Instance.rateThisApp();
 	}
 	/// <summary>
 	/// Pushes a panel after tweening out the current top. Asking for the panel already on top does
