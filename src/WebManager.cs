@@ -55,22 +55,21 @@ public class WebManager : CustomUnitySingletonPersistent<WebManager>
 	
 	public void moreGamesClick(string gameZone)
 	{
-		// This value goes into utm_content, not utm_medium. For example, y8 clicked from "thumb2"
-		// gives utm_content=cobrand|thumb2.
-		string utmMedium = (cobrand == Cobrands.simple)?"simple":"cobrand";
+		// For example, y8 clicked from "thumb2" gives utm_content=cobrand|thumb2.
+		string utmContent = (cobrand == Cobrands.simple)?"simple":"cobrand";
 		// Only "thumb1" and "thumb2" pick a thumbnail URL. Any other zone uses moreGamesUrl, with
 		// the zone name still appended.
 		if(gameZone == "thumb1")
 		{
-            UtilParking.OpenURL(thumb1Url+"?utm_campaign="+gameName+"&utm_source=", "&utm_medium=game_referral&utm_content="+utmMedium+"|"+gameZone);
+            UtilParking.OpenURL(thumb1Url+"?utm_campaign="+gameName+"&utm_source=", "&utm_medium=game_referral&utm_content="+utmContent+"|"+gameZone);
 		}
 		else if(gameZone == "thumb2")
 		{
-            UtilParking.OpenURL(thumb2Url+"?utm_campaign="+gameName+"&utm_source=", "&utm_medium=game_referral&utm_content="+utmMedium+"|"+gameZone);
+            UtilParking.OpenURL(thumb2Url+"?utm_campaign="+gameName+"&utm_source=", "&utm_medium=game_referral&utm_content="+utmContent+"|"+gameZone);
 		}
 		else 
 		{
-            UtilParking.OpenURL(moreGamesUrl+"?utm_campaign="+gameName+"&utm_source=", "&utm_medium=game_referral&utm_content="+utmMedium+"|"+gameZone);
+            UtilParking.OpenURL(moreGamesUrl+"?utm_campaign="+gameName+"&utm_source=", "&utm_medium=game_referral&utm_content="+utmContent+"|"+gameZone);
 		}
 		
 	}
