@@ -8,7 +8,7 @@ public class PlayerCar : MonoBehaviour
 {
 	public CarSkinElement[] cars;
 	
-	private Axles axels;
+	private Axles axles;
 	private CarDynamics carDynamics;
 	
 	internal Axle otherAxle;
@@ -29,32 +29,32 @@ public class PlayerCar : MonoBehaviour
 			cars[i].gameObject.SetActive(i == DataManager.Instance.currentCar);
 		}
 
-		axels = axels ?? GetComponent<Axles>();
+		axles = axles ?? GetComponent<Axles>();
 		
-		axels.frontAxle.leftWheel = currentSkin.getWheels[0];
-		axels.frontAxle.rightWheel = currentSkin.getWheels[1];
-		axels.rearAxle.leftWheel = currentSkin.getWheels[2];
-		axels.rearAxle.rightWheel = currentSkin.getWheels[3];
+		axles.frontAxle.leftWheel = currentSkin.getWheels[0];
+		axles.frontAxle.rightWheel = currentSkin.getWheels[1];
+		axles.rearAxle.leftWheel = currentSkin.getWheels[2];
+		axles.rearAxle.rightWheel = currentSkin.getWheels[3];
 		
 		// The original extra axle is cached on the first enable so it can be reused after
 		// otherAxles is replaced with an empty array.
 		if(otherAxle == null)
-		otherAxle = axels.otherAxles[0];
+		otherAxle = axles.otherAxles[0];
 		
 		// A middle axle is used only when both middle wheels exist; otherwise the car runs on four
 		// wheels.
 		if(currentSkin.getWheels[4] != null && currentSkin.getWheels[5] != null)
 		{
-			axels.otherAxles = new Axle[]{ otherAxle };
-			axels.otherAxles[0].leftWheel = currentSkin.getWheels[4];
-			axels.otherAxles[0].rightWheel = currentSkin.getWheels[5];
+			axles.otherAxles = new Axle[]{ otherAxle };
+			axles.otherAxles[0].leftWheel = currentSkin.getWheels[4];
+			axles.otherAxles[0].rightWheel = currentSkin.getWheels[5];
 		}
 		else
 		{
-			axels.otherAxles = new Axle[]{ };
+			axles.otherAxles = new Axle[]{ };
 		}
 		
-		axels.SetWheels();
+		axles.SetWheels();
 
 
 		carDynamics = carDynamics ?? GetComponent<CarDynamics>();
