@@ -127,10 +127,10 @@ public class LevelClass : MonoBehaviour
 	{
 		// The captured reference is needed because currentSpotIndex advances before the tween
 		// callback runs.
-		GameObject gg = currentSpot.gameObject;
-		gg.playTween(false, aa => {
+		GameObject previousSpot = currentSpot.gameObject;
+		previousSpot.playTween(false, a => {
 			
-			gg.SetActive(false);
+			previousSpot.SetActive(false);
 		});
 		
 		currentSpotIndex++;
