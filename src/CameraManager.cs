@@ -63,8 +63,8 @@ public class CameraManager : CustomUnitySingleton<CameraManager>
 					case GameCameraType.locked:
 						isAnimating = true;
 						animCamera.gameObject.SetActive(true);
-						animCamera.transform.position = startPosition = freeCamera.position;
-						animCamera.transform.rotation = startRotation = freeCamera.rotation;
+						animCamera.position = startPosition = freeCamera.position;
+						animCamera.rotation = startRotation = freeCamera.rotation;
 						freeCamera.gameObject.SetActive(false);
 						
 						

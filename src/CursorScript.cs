@@ -21,7 +21,7 @@ public class CursorScript : CustomUnitySingletonPersistent<CursorScript>
 		{
 			if(UICamera.hoveredObject != null)
 			{
-				var obj = UICamera.hoveredObject.transform.gameObject;
+				var obj = UICamera.hoveredObject;
 				// The hover cursor appears only over objects that carry both a UIButton and a
 				// UISprite.
 				setCursor(obj.GetComponent<UIButton>() != null && obj.GetComponent<UISprite>() != null);

@@ -17,7 +17,7 @@ public class RotateCamera : MonoBehaviour
 	public void move(float dX, float dY)
 	{
 		transform.shiftEulerY(dX);
-		cam.transform.shiftPositionY(-dY);
-		cam.transform.localPosition = new Vector3(cam.transform.localPosition.x, Mathf.Clamp(cam.transform.localPosition.y, camYLimit.x, camYLimit.y), cam.transform.localPosition.z);
+		cam.shiftPositionY(-dY);
+		cam.localPosition = new Vector3(cam.localPosition.x, Mathf.Clamp(cam.localPosition.y, camYLimit.x, camYLimit.y), cam.localPosition.z);
 		cam.LookAt(transform.position);
 	}}

@@ -8,6 +8,6 @@ public class TrackRotation : MonoBehaviour
 	void Update ()
 	{
 		// Scrolls the texture against the car's forward speed so the tracks appear to roll.
-		offset += Time.deltaTime * playerCar.transform.InverseTransformDirection(playerCar.GetComponent<Rigidbody>().velocity).z * -0.05f;
+		offset += Time.deltaTime * playerCar.transform.InverseTransformDirection(playerCar.velocity).z * -0.05f;
 		GetComponent<Renderer>().material.SetTextureOffset ("_MainTex", new Vector2(offset,0));
 	}}
