@@ -7,8 +7,6 @@ public class Titlescreen : MonoBehaviour
 {
 	public GameObject menuPanel;
 
-    public Titlescreen() { }
-
     /// <summary>
     /// Runs on every activation, so the menu panel becomes the base panel again whenever the title
     /// screen is shown.
